@@ -15,6 +15,8 @@ using Android.Net;
 using Android.Database;
 using Android.Database.Sqlite;
 
+using TelegramStickers.Core;
+
 namespace TelegramStickers
 {
 	[Activity (Label = "Telegram Stickers", MainLauncher = true, Icon = "@drawable/icon")]
@@ -26,6 +28,7 @@ namespace TelegramStickers
 		protected override void OnCreate (Bundle bundle)
 		{
 			base.OnCreate (bundle);
+			App.init (this);
 
 			SetContentView (Resource.Layout.Main);
 
@@ -54,7 +57,7 @@ namespace TelegramStickers
 				if(uri != null
 					&& string.Equals(uri.Scheme, "tg", StringComparison.OrdinalIgnoreCase)
 					&& uri.SchemeSpecificPart != null
-					&& uri.SchemeSpecificPart.StartsWith("addstickers?set=", StringComparison.Ordinal))
+					&& uri.SchemeSpecificPart.TrimStart('/').StartsWith("addstickers?set=", StringComparison.Ordinal))
 				{
 					Intent intent = new Intent(Intent.ActionView, uri);
 					view.Context.StartActivity(intent);

@@ -75,7 +75,7 @@ namespace TelegramStickers.Core
 					ParseCloudObject.initialize (settings.parseCloud_AppID, settings.parseCloud_DotNetKey);
 				}
 				if(context != null) {
-					session.Add ("Context",context);
+					session["Context"] = context;
 				}
 			} catch (Exception e){
 				Console.WriteLine (e.Message);
