@@ -38,15 +38,16 @@ namespace Android.App
 		{
 			Assembly app = GetType ().Assembly;
 			string layout = Constants (app, "Layout").First (f => (int)f.GetValue (null) == layoutResId).Name;
-			string file = System.IO.Path.Combine (System.IO.Path.GetDirectoryName (app.Location), "Resources", "layout", layout + ".axml");
+			string file = Path.Combine (Path.GetDirectoryName (app.Location), "Resources", "layout", layout + ".axml");
 			XNamespace android = "http://schemas.android.com/apk/res/android";
+			FieldInfo[] ids = Constants (app, "Id");
 			views.Clear ();
 			foreach (XElement element in XDocument.Load (file).Descendants ()) {
 				string id = (string)element.Attribute (android + "id");
 				if (id == null || !id.StartsWith ("@+id/"))
 					continue;
 				Type type = typeof (View).Assembly.GetTypes ().FirstOrDefault (t => t.Name == element.Name.LocalName && typeof (View).IsAssignableFrom (t)) ?? typeof (View);
-				int key = (int)Constants (app, "Id").First (f => f.Name == id.Substring (5)).GetValue (null);
+				int key = (int)ids.First (f => f.Name == id.Substring (5)).GetValue (null);
 				views[key] = (View)Activator.CreateInstance (type, (Context)this);
 			}
 		}
