@@ -60,7 +60,14 @@ namespace TelegramStickers
 					&& uri.SchemeSpecificPart.TrimStart('/').StartsWith("addstickers?set=", StringComparison.Ordinal))
 				{
 					Intent intent = new Intent(Intent.ActionView, uri);
-					view.Context.StartActivity(intent);
+					try
+					{
+						view.Context.StartActivity(intent);
+					}
+					catch (ActivityNotFoundException)
+					{
+						view.LoadUrl(url);
+					}
 				}
 				else
 				{

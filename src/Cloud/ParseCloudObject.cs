@@ -31,7 +31,7 @@ namespace Calnotor.Core.Cloud
 		{
 			this.className = className;
 			attrs = new Dictionary<string, string> (); 
-			load (objectId);
+			load (objectId).GetAwaiter ().GetResult ();
 		}
 
 		public static void initialize(string appID, string dotNetKey) {
@@ -73,7 +73,7 @@ namespace Calnotor.Core.Cloud
 			}
 			catch
 			{
-				;
+				throw;
 			}
 		}
 
@@ -81,9 +81,10 @@ namespace Calnotor.Core.Cloud
 			try {
 				string objectId = getId ();
 				attrs.Clear ();
+				attrs [id] = objectId;
 				if (!objectId.Equals (string.Empty)) {
 					ParseQuery<ParseObject> query = ParseObject.GetQuery (className);
-					ParseObject data = await query.GetAsync (objectId);
+					ParseObject data = await query.GetAsync (objectId).ConfigureAwait (false);
 					foreach (string key in data.Keys) {
 						add (key, data [key].ToString ());
 					}
@@ -92,7 +93,7 @@ namespace Calnotor.Core.Cloud
 			}
 			catch
 			{
-				;
+				throw;
 			}
 		}
 		public async Task<bool> delete(string objectId) {
@@ -101,6 +102,7 @@ namespace Calnotor.Core.Cloud
 				ParseObject data = await query.GetAsync (objectId);
 				await data.DeleteAsync ();
 				attrs.Clear ();
+				attrs [id] = string.Empty;
 				return true;
 			} catch {
 				return false;
@@ -109,7 +111,7 @@ namespace Calnotor.Core.Cloud
 
 		public async Task load(string objectId) {
 			attrs [id] = objectId;
-			await load ();
+			await load ().ConfigureAwait (false);
 		}
 		#endregion
 	}

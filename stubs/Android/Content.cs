@@ -16,10 +16,13 @@ namespace Android.Content
 		public PackageManager PackageManager { get; } = new PackageManager ();
 		public ContentResolver ContentResolver { get; } = new ContentResolver ();
 		public List<Intent> StartedIntents { get; } = new List<Intent> ();
+		// The uri schemes that no app on the device opens (a test sets them).
+		public HashSet<string> SchemesWithoutApp { get; } = new HashSet<string> ();
 
 		public void StartActivity (Intent intent)
 		{
-			if (intent.Package != null && !PackageManager.Packages.ContainsKey (intent.Package))
+			if (intent.Package != null && !PackageManager.Packages.ContainsKey (intent.Package)
+				|| intent.Data != null && SchemesWithoutApp.Contains (intent.Data.Scheme))
 				throw new ActivityNotFoundException ();
 			StartedIntents.Add (intent);
 		}

@@ -64,9 +64,18 @@ namespace TelegramStickers.Tests
 			await loaded.load (id);
 			Assert.Equal ("Dogs", loaded.get ("name"));
 			Assert.Equal (id, loaded.getId ());
+			Assert.Equal ("Dogs", new ParseCloudObject ("StickerSet", id).get ("name"));
 
 			Assert.True (await loaded.delete (id));
+			Assert.Equal (string.Empty, loaded.getId ());
 			Assert.False (await loaded.delete (id));
+
+			// The record is gone: saving or loading it fails, and the object keeps its id.
+			await Assert.ThrowsAsync<HttpRequestException> (() => saved.save ());
+			await Assert.ThrowsAsync<HttpRequestException> (() => saved.load (id));
+			Assert.Equal (id, saved.getId ());
+			await saved.load (string.Empty);
+			Assert.Equal (string.Empty, saved.getId ());
 		}
 
 		[Fact]

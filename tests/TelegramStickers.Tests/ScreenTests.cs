@@ -53,6 +53,12 @@ namespace TelegramStickers.Tests
 			web.Tap ("tg://resolve?domain=stickers");
 			Assert.Equal ("tg://resolve?domain=stickers", web.Url);
 			Assert.Equal (2, activity.StartedIntents.Count);
+
+			// A device without Telegram: the WebView opens the sticker link as any other.
+			activity.SchemesWithoutApp.Add ("tg");
+			web.Tap ("tg://addstickers?set=Birds");
+			Assert.Equal ("tg://addstickers?set=Birds", web.Url);
+			Assert.Equal (2, activity.StartedIntents.Count);
 		}
 
 		[Fact]
