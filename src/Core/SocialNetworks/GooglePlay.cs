@@ -9,7 +9,7 @@ namespace Calnotor.Core.SocialNetworks
 			string uri = string.Empty;
 			try
 			{
-				var packageInfo = context.PackageManager.GetPackageInfo("com.android.vending", 0);
+				context.PackageManager.GetPackageInfo("com.android.vending", 0);
 				uri = "market://details?id="+packageName;
 			}
 			catch 
@@ -26,7 +26,7 @@ namespace Calnotor.Core.SocialNetworks
 			string uri = string.Empty;
 			try
 			{
-				var packageInfo = context.PackageManager.GetPackageInfo("com.android.vending", 0);
+				context.PackageManager.GetPackageInfo("com.android.vending", 0);
 				uri = "market://search?q=pub:" + developerName;
 			}
 			catch 
